@@ -1,0 +1,6 @@
+namespace Server.Helmets.Mqttutils.SDK.Enums;
+public enum ValueComparison
+{
+    IsLessThan,
+    IsGreaterThan
+}
